@@ -43,9 +43,9 @@ public class iTween : MonoBehaviour
 	{
 		foreach (Component component in target.components)
 		{
-			if (component is iTween)
+			if (component is iTween tween)
 			{
-				((iTween)component).enabled = false;
+				tween.enabled = false;
 			}
 		}
 	}
